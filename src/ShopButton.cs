@@ -57,11 +57,11 @@ public class ShopButton : MonoBehaviour
 			alienPrice.text = owned;
 			btnAlien.sprite = Buy;
 		}
-		// Santa's owned branch changes only the price text, not the sprite.
 		if (PlayerPrefs.GetInt("SantaOwned2") != 1 && lev < santaPriceInt) {
 			btnSanta.sprite = locked;
 		} else if (PlayerPrefs.GetInt("SantaOwned2") == 1) {
 			santaPrice.text = owned;
+			btnSanta.sprite = Buy;
 		}
 		if (PlayerPrefs.GetInt("SirOwned2") != 1 && lev < sirPriceInt) {
 			btnSir.sprite = locked;
