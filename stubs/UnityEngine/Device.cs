@@ -58,7 +58,12 @@ namespace UnityEngine
             }
         }
 
-        internal bool Solid => Bounds.size.x * Bounds.size.y * Bounds.size.z != 0f;
+        internal bool Solid {
+            get {
+                var box = Bounds.size;
+                return box.x * box.y * box.z != 0f;
+            }
+        }
     }
 
     public class Sprite : Object {}

@@ -60,10 +60,13 @@ namespace UnityEngine
                 routines.Add((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0f)));
         }
 
-        internal static void Wake(GameObject g)
+        /// <summary>
+        /// Calls a message such as Awake or OnTriggerEnter on each of the object's scripts.
+        /// </summary>
+        internal static void Message(GameObject g, string method, params object[] args)
         {
             foreach (var script in g.components.OfType<MonoBehaviour>().ToList())
-                script.Call("Awake");
+                script.Call(method, args);
         }
 
         /// <summary>
@@ -80,10 +83,8 @@ namespace UnityEngine
                     if (!a.Bounds.Intersects(b.Bounds)) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b)) || doomed.Contains(a.gameObject) || doomed.Contains(b.gameObject)) continue;
-                    foreach (var script in a.gameObject.components.OfType<MonoBehaviour>().ToList())
-                        script.Call("OnTriggerEnter", b);
-                    foreach (var script in b.gameObject.components.OfType<MonoBehaviour>().ToList())
-                        script.Call("OnTriggerEnter", a);
+                    Message(a.gameObject, "OnTriggerEnter", b);
+                    Message(b.gameObject, "OnTriggerEnter", a);
                 }
             touching = now;
         }
@@ -102,7 +103,7 @@ namespace UnityEngine
             SceneManager.scenes[name]();
             building = false;
             foreach (var g in scene.ToList())
-                Wake(g);
+                Message(g, "Awake");
         }
     }
 }

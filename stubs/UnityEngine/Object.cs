@@ -23,7 +23,7 @@ namespace UnityEngine
             clone.transform.position = position;
             clone.transform.eulerAngles = rotation.eulerAngles;
             Engine.scene.Add(clone);
-            Engine.Wake(clone);
+            Engine.Message(clone, "Awake");
             return clone;
         }
 
