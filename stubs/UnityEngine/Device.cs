@@ -57,13 +57,6 @@ namespace UnityEngine
                 return new Bounds(transform.position, new Vector3(size.x * scale.x, size.y * scale.y, size.z * scale.z));
             }
         }
-
-        internal bool Solid {
-            get {
-                var box = Bounds.size;
-                return box.x * box.y * box.z != 0f;
-            }
-        }
     }
 
     public class Sprite : Object {}

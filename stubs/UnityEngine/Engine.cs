@@ -74,13 +74,15 @@ namespace UnityEngine
         /// </summary>
         static void Touch()
         {
-            var colliders = Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Solid).ToList();
+            // Each box is made once a frame; a box scaled to 0 touches nothing.
+            var boxes = Live().SelectMany(g => g.components.OfType<Collider>()).Select(c => (collider: c, bounds: c.Bounds))
+                .Where(box => box.bounds.size.x * box.bounds.size.y * box.bounds.size.z != 0f).ToList();
             var now = new HashSet<(Collider, Collider)>();
-            for (int i = 0; i < colliders.Count; i++)
-                for (int j = i + 1; j < colliders.Count; j++) {
-                    var a = colliders[i];
-                    var b = colliders[j];
-                    if (!a.Bounds.Intersects(b.Bounds)) continue;
+            for (int i = 0; i < boxes.Count; i++)
+                for (int j = i + 1; j < boxes.Count; j++) {
+                    var a = boxes[i].collider;
+                    var b = boxes[j].collider;
+                    if (!boxes[i].bounds.Intersects(boxes[j].bounds)) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b)) || doomed.Contains(a.gameObject) || doomed.Contains(b.gameObject)) continue;
                     Message(a.gameObject, "OnTriggerEnter", b);
