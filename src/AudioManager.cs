@@ -27,9 +27,9 @@ public class AudioManager : MonoBehaviour
     {
         btnImageChange = myBtn.GetComponent<Image>();
         musicImageChange = myMusic.GetComponent<Image>();
-        // While AudioBegin is false, this instance persists and picks a track: x 0 to 49 plays
+        // While no source is kept, this instance persists and picks a track: x 0 to 49 plays
         // first, 50 to 99 second.
-        if (!AudioBegin){
+        if (audioSource == null){
             DontDestroyOnLoad(this.gameObject);
 
             audioSource = myAudio.GetComponent<AudioSource>();

@@ -25,6 +25,7 @@ public abstract class Play
         Input.acceleration = Vector3.zero;
         Advertisement.result = ShowResult.Finished;
         typeof(AudioManager).GetField("AudioBegin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(AudioManager).GetField("audioSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     protected string Printed => log.ToString();
