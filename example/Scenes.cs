@@ -73,7 +73,7 @@ public static class Scenes
         spawner.Locations = Enumerable.Range(0, 18).Select(i => Make("slot" + i, -5f + i * 10f / 17f, 12f).transform).ToArray();
         spawner.BeerPrefab = new[] { bottle };
         spawner.BeerClone = new GameObject[1];
-        Box(Make("floor", 0f, -13f), 30f, 2f).gameObject.AddComponent<dfestroystartscene>();
+        Box(Make("floor", 0f, -13f), 30f, 2f).gameObject.AddComponent<destroystartscene>();
 
         Make("coin", -3f, 6f).AddComponent<cash>();
         Make("preview", 0f, 2f).AddComponent<rotationY>();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class dfestroystartscene : MonoBehaviour
+public class destroystartscene : MonoBehaviour
 {
     /// <summary>
     /// Clears falling pickups on the start screen and leaves other colliders untouched.
