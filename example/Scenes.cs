@@ -127,7 +127,7 @@ public static class Scenes
     static GameObject Prefab(string name, string tag)
     {
         var prefab = Box(new GameObject(name) { tag = tag }, 0.5f, 1.2f).gameObject;
-        prefab.AddComponent<rotatroTEST>();
+        prefab.AddComponent<falling>();
         return prefab;
     }
 

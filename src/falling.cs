@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class rotatroTEST : MonoBehaviour
+public class falling : MonoBehaviour
 {
     void Start()
     {
