@@ -12,11 +12,11 @@ public class onbackbtn : MonoBehaviour
     public GameObject player5;
     public Text score;
 
-    short a;
+    short choice;
 
     /// <summary>
-    /// Awake makes the chosen character visible before any Start, and a records whose score to
-    /// show.
+    /// Awake makes the chosen character visible before any Start, and choice records whose score
+    /// to show.
     /// </summary>
     void Awake()
     {
@@ -24,23 +24,23 @@ public class onbackbtn : MonoBehaviour
         switch (PlayerPrefs.GetInt("Choice1"))
         {
             case 2:
-                a = 2;
+                choice = 2;
                 player2.transform.localScale = new Vector3(1f, 1f, 1f);
                 break;
             case 3:
-                a = 3;
+                choice = 3;
                 player3.transform.localScale = new Vector3(1f, 1f, 1f);
                 break;
             case 4:
-                a = 4;
+                choice = 4;
                 player4.transform.localScale = new Vector3(1f, 1f, 1f);
                 break;
             case 5:
-                a = 5;
+                choice = 5;
                 player5.transform.localScale = new Vector3(1f, 1f, 1f);
                 break;
             default:
-                a = 1;
+                choice = 1;
                 player1.transform.localScale = new Vector3(1f, 1f, 1f);
                 break;
         }
@@ -57,7 +57,7 @@ public class onbackbtn : MonoBehaviour
             Time.timeScale = 0f;
         }
         // Copies the score into the UI every frame. spawner reads this text to set its pace.
-        switch (a)
+        switch (choice)
         {
             case 1:
                 score.text = player1.GetComponent<controller>().counterofbeers.ToString();
