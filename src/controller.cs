@@ -11,7 +11,7 @@ public class controller : MonoBehaviour {
 	public Bounds bounds;
 	public GameObject zap;
 	public GameObject drunkPanel;
-	AudioSource s;
+	AudioSource zapSound;
 	bool isPause;
 	bool minusParameter = false;
 	int myScore;
@@ -21,7 +21,7 @@ public class controller : MonoBehaviour {
 	onbackbtn onBSc;
 	
 	void Awake(){
-		s = zap.GetComponent<AudioSource>();
+		zapSound = zap.GetComponent<AudioSource>();
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		counterofbeers = 0;
 		float height = Camera.main.orthographicSize * 2f;
@@ -55,7 +55,7 @@ public class controller : MonoBehaviour {
 		if (other.gameObject.CompareTag ("pickup")) {
 			// A music value of 0 means sound effects are on. AudioManager toggles it.
 			if(PlayerPrefs.GetInt("music") == 0){
-				s.Play();
+				zapSound.Play();
 			}
 			counterofbeers++;
 			holder = PlayerPrefs.GetInt ("ScoreToMoney");
