@@ -9,7 +9,7 @@ public class rewardedAd : MonoBehaviour
     public GameObject addBtn;
     public Sprite locked;
     public Sprite unlocked;
-    Image rusureImg;
+    Image addBtnImg;
     public Text money;
     int lev;
 
@@ -17,7 +17,7 @@ public class rewardedAd : MonoBehaviour
     string plusTwelveHours;
 
     void Awake(){
-        rusureImg = addBtn.GetComponent<Image>();
+        addBtnImg = addBtn.GetComponent<Image>();
 
         // Until the first ad click, the unlock time is reset to now on each load, so the button
         // starts unlocked.
@@ -32,10 +32,10 @@ public class rewardedAd : MonoBehaviour
         // Both times round-trip through strings in the current culture's format, so writing and
         // parsing must use the same culture.
         if(Convert.ToDateTime(currDate) < Convert.ToDateTime(PlayerPrefs.GetString("plus121"))){
-            rusureImg.sprite = locked;
+            addBtnImg.sprite = locked;
             addBtn.GetComponent<Button>().interactable = false;
         }else{
-            rusureImg.sprite = unlocked;
+            addBtnImg.sprite = unlocked;
             addBtn.GetComponent<Button>().interactable = true;
         }
     }
