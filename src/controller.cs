@@ -7,7 +7,7 @@ public class controller : MonoBehaviour {
 	float accel;
 	float parameter = 1f;
 	float vreme;
-	float periodSpawn = 3f;
+	float periodReverse = 3f;
 	public Bounds bounds;
 	public GameObject zap;
 	public GameObject drunkPanel;
@@ -65,8 +65,8 @@ public class controller : MonoBehaviour {
 		}else if (other.gameObject.CompareTag ("zob")) {
 			minusParameter = true;
 			parameter = -1f;
-			// The reversal lasts periodSpawn seconds, and another hazard restarts the timer.
-			vreme = Time.time + periodSpawn;
+			// The reversal lasts periodReverse seconds, and another hazard restarts the timer.
+			vreme = Time.time + periodReverse;
 			Handheld.Vibrate ();
 		}
 		// Every collider touching the player is destroyed, whether tagged or not.
