@@ -68,8 +68,7 @@ public class spawner : MonoBehaviour
 				player = GameObject.Find("afrojack");
 				break;
 		}
-		controller playerScript = player.GetComponent<controller> ();
-		bounds1 = playerScript.bounds;
+		bounds1 = player.GetComponent<controller> ().bounds;
 
         // Slot spacing: with bounds.max.x = 5, space = (4.5 * 2) / 19, about 0.47, and first = -5
         // + 2 = -3.
